@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Splash screen that moves to the main menu after TiempoEstancia seconds. It goes there whether or
-/// not a nickname is stored.
+/// Splash screen that moves on after TiempoEstancia seconds: to the nickname screen when no nickname
+/// is stored, else to the main menu.
 /// </summary>
 public class ScriptLogo : MonoBehaviour
 {
@@ -22,7 +22,7 @@ public class ScriptLogo : MonoBehaviour
         {
             if (PlayerPrefs.GetString("NickJugador") == string.Empty)
             {
-                Application.LoadLevel("MenuPrincipal");
+                Application.LoadLevel("MenuNick");
             }
             else
             {
