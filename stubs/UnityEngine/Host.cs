@@ -27,7 +27,6 @@ namespace UnityEngine
         {
             scenes = sceneList;
             HasQuit = false;
-            Time.timeScale = 1;
             Application.LoadLevel(firstScene);
             Frame();
         }
