@@ -15,6 +15,8 @@ public class ArbitroControl : MonoBehaviour
     public int[] puntuacionGlobal = new int[2];
     private InterfazPantalla interfazPantalla;
     int bolosEnPie = 10;
+    // True while no ball has been thrown at the pins standing, so ten down is a strike.
+    bool bolosNuevos = true;
     float tiempoCambioTurno;
 
     void Start()
@@ -36,9 +38,11 @@ public class ArbitroControl : MonoBehaviour
         puntuacionBolos[numeroJugador, turno, turnoActual] = bolosDerribados;
         turnoActual++;
         bolosEnPie -= bolosDerribados;
+        bool strike = bolosNuevos && bolosDerribados == 10;
+        bolosNuevos = false;
         if (bolosEnPie == 0)
         {
-            if (bolosDerribados == 10)
+            if (strike)
             {
                 interfazPantalla.tiempoStrike = 0.1f;
             }
@@ -47,6 +51,7 @@ public class ArbitroControl : MonoBehaviour
                 interfazPantalla.tiempoSpare = 0.1f;
             }
             bolosEnPie = 10;
+            bolosNuevos = true;
         }
         // Frames 1 to 9 end after a strike or two balls; the tenth after two balls, or three when
         // it has a strike or a spare.
@@ -76,6 +81,7 @@ public class ArbitroControl : MonoBehaviour
         tiempoCambioTurno = 0;
         turnoActual = 0;
         bolosEnPie = 10;
+        bolosNuevos = true;
         // numeroJugadores is the number of players minus one, so it is also the last player.
         int ultimoJugador = PlayerPrefs.GetInt("numeroJugadores");
         if (numeroJugador == ultimoJugador && turnoGeneral[numeroJugador] == 9)

@@ -219,9 +219,10 @@ public class InterfazPantalla : MonoBehaviour
                         {
                             if (arbitroControl.turnoActual > i2 || i < arbitroControl.turnoGeneral[arbitroControl.numeroJugador])
                             {
-                                // In the last frame any of the three balls can be a strike, and
-                                // after a strike the third ball can complete a spare with the second.
-                                if ((arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 0] == 10 && i2 == 0) || (arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 1] == 10 && i2 == 1) || (arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 2] == 10 && i2 == 2))
+                                // In the last frame a ball thrown at a full rack can be a strike; the
+                                // second ball can complete a spare with the first, and after a strike
+                                // the third ball can complete a spare with the second.
+                                if ((arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 0] == 10 && i2 == 0) || (arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 0] == 10 && arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 1] == 10 && i2 == 1) || (arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 2] == 10 && (arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 0] < 10 || arbitroControl.puntuacionBolos[arbitroControl.numeroJugador, i, 1] == 10) && i2 == 2))
                                 {
                                     GUI.Label(new Rect(posicionX, 110, 20, 20), "X", estiloPuntuaciones);
                                 }

@@ -46,10 +46,12 @@ public class MenuRanking : MonoBehaviour
 
         if (GUI.Button(new Rect(50, 133, 110, 40), "", estiloEnBlanco))
         {
-            // The arrays keep their old rows until the new request finishes and overwrites them.
+            // The arrays keep their old rows until the new request finishes and overwrites them;
+            // a request still running for the other period is stopped, so it cannot overwrite them.
             textoEstadisticasDiarias = string.Empty;
             estadisticasDiarias = null;
             textoEstado = "Cargando";
+            StopAllCoroutines();
             StartCoroutine(RecogerPuntuacionDiaria());
         }
         if (GUI.Button(new Rect(165, 133, 105, 40), "", estiloEnBlanco))
@@ -57,6 +59,7 @@ public class MenuRanking : MonoBehaviour
             textoEstadisticasDiarias = string.Empty;
             estadisticasDiarias = null;
             textoEstado = "Cargando";
+            StopAllCoroutines();
             StartCoroutine(RecogerPuntuacionMensual());
         }
 
@@ -81,6 +84,11 @@ public class MenuRanking : MonoBehaviour
     {
         WWW hs_get = new WWW("http://www.ranking.example/games/soccer/ranking.php?type=today");
         yield return hs_get;
+        if (hs_get.error != null)
+        {
+            textoEstado = "Error";
+            yield break;
+        }
         textoEstadisticasDiarias = string.Empty + hs_get.text;
         print(textoEstadisticasDiarias);
 
@@ -112,6 +120,11 @@ public class MenuRanking : MonoBehaviour
     {
         WWW hs_get = new WWW("http://www.ranking.example/games/soccer/ranking.php?type=monthly");
         yield return hs_get;
+        if (hs_get.error != null)
+        {
+            textoEstado = "Error";
+            yield break;
+        }
         textoEstadisticasDiarias = string.Empty + hs_get.text;
         // A name that contains '-' shifts every later pair.
         print(textoEstadisticasDiarias);

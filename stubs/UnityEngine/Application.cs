@@ -80,26 +80,29 @@ namespace UnityEngine
 
     /// <summary>
     /// An HTTP GET through HttpClient, which honours the http_proxy setting. A coroutine that
-    /// yields it resumes once it has finished; text is the body, or "" when the request failed.
+    /// yields it resumes once it has finished; text is the body, or "" when the request failed,
+    /// and error then says why (it is null otherwise).
     /// </summary>
     public class WWW
     {
         static readonly HttpClient client = new HttpClient();
         internal readonly Task<string> request;
+        public string error;
 
         public WWW(string url)
         {
             request = Get(url);
         }
 
-        static async Task<string> Get(string url)
+        async Task<string> Get(string url)
         {
             try
             {
                 return await client.GetStringAsync(url);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                error = e.Message;
                 return "";
             }
         }

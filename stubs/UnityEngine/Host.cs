@@ -20,7 +20,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         internal static readonly List<MonoBehaviour> notStarted = new List<MonoBehaviour>();
-        internal static readonly List<IEnumerator> routines = new List<IEnumerator>();
         static Dictionary<string, Action> scenes;
 
         public static void Start(Dictionary<string, Action> sceneList, string firstScene)
@@ -44,7 +43,6 @@ namespace UnityEngine
                 objects.Clear();
                 scripts.Clear();
                 notStarted.Clear();
-                routines.Clear();
                 Console.WriteLine("Scene " + scene.Key);
                 scene.Value();
             }
@@ -57,12 +55,15 @@ namespace UnityEngine
             {
                 Call(script, "Update");
             }
-            foreach (var routine in routines.ToArray())
+            foreach (var script in scripts.ToArray())
             {
-                (routine.Current as WWW)?.request.Wait();
-                if (!routine.MoveNext())
+                foreach (var routine in script.routines.ToArray())
                 {
-                    routines.Remove(routine);
+                    (routine.Current as WWW)?.request.Wait();
+                    if (!routine.MoveNext())
+                    {
+                        script.routines.Remove(routine);
+                    }
                 }
             }
             if (GUI.click != null || GUI.typed != null)
@@ -119,6 +120,8 @@ namespace UnityEngine
 
     public class MonoBehaviour
     {
+        internal readonly List<IEnumerator> routines = new List<IEnumerator>();
+
         public static void print(object message)
         {
             Debug.Log(message);
@@ -129,8 +132,13 @@ namespace UnityEngine
         {
             if (routine.MoveNext())
             {
-                Host.routines.Add(routine);
+                routines.Add(routine);
             }
+        }
+
+        public void StopAllCoroutines()
+        {
+            routines.Clear();
         }
     }
 
