@@ -251,11 +251,11 @@ public class InterfazPantalla : MonoBehaviour
             // background.
             if (PlayerPrefs.GetInt("IdiomaEscogido") == 0)
             {
-                GUI.DrawTexture(new Rect(0, 0, 400, 640), fondoEnEs);
+                GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoEnEs);
             }
             else if (PlayerPrefs.GetInt("IdiomaEscogido") == 1)
             {
-                GUI.DrawTexture(new Rect(0, 0, 400, 640), fondoEnEn);
+                GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoEnEn);
             }
             string textoJugador1 = "Jugador 1: ";
             string textoJugador2 = "Jugador 2: ";

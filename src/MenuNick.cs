@@ -21,7 +21,7 @@ public class MenuNick : MonoBehaviour
         var svMat = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         
-        GUI.DrawTexture(new Rect(0, 0, 400, 640), fondoPrincipal);
+        GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoPrincipal);
 
         // The nickname is limited to 25 characters.
         nickJugador = GUI.TextField(new Rect(91, 320, 210, 40), nickJugador, 25, estiloPuntos);

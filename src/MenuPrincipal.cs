@@ -37,11 +37,11 @@ public class MenuPrincipal : MonoBehaviour
         
         if (PlayerPrefs.GetInt("IdiomaEscogido") == 0)
         {
-            GUI.DrawTexture(new Rect(0, 0, 400, 640), fondoEnEs);
+            GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoEnEs);
         }
         else if (PlayerPrefs.GetInt("IdiomaEscogido") == 1)
         {
-            GUI.DrawTexture(new Rect(0, 0, 400, 640), fondoEnEn);
+            GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoEnEn);
         }
         if (GUI.Button(new Rect(50, 330, 300, 55), "", estiloEnBlanco))
         {
@@ -74,7 +74,7 @@ public class MenuPrincipal : MonoBehaviour
 
         if (tiempoCargando > 0)
         {
-            GUI.DrawTexture(new Rect(0, 0, 400, 640), fondoCargando);
+            GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoCargando);
             tiempoCargando += 1 * Time.deltaTime;
         }
         if(tiempoCargando > 0.2f){

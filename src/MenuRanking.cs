@@ -37,7 +37,7 @@ public class MenuRanking : MonoBehaviour
         var svMat = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
-        GUI.DrawTexture(new Rect(0, 0, 320, 480), fondoPrincipal);
+        GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoPrincipal);
 
         if (GUI.Button(new Rect(200, 370, 85, 30), "", estiloEnBlanco))
         {
