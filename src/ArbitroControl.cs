@@ -68,7 +68,7 @@ public class ArbitroControl : MonoBehaviour
         // The short pause lets the scoreboard draw the last ball and take the player's total.
         if (tiempoCambioTurno > 0)
         {
-            tiempoCambioTurno += 1 * Time.deltaTime;
+            tiempoCambioTurno += Time.deltaTime;
         }
         if (tiempoCambioTurno > 1)
         {

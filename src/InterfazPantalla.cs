@@ -54,12 +54,12 @@ public class InterfazPantalla : MonoBehaviour
         if (tiempoStrike >= 0.1f && tiempoStrike < 4)
         {
             GUI.DrawTexture(new Rect(0, 280, originalWidth, 150), marcadorStrike);
-            tiempoStrike += 1 * Time.deltaTime;
+            tiempoStrike += Time.deltaTime;
         }
         if (tiempoSpare >= 0.1f && tiempoSpare < 4)
         {
             GUI.DrawTexture(new Rect(0, 280, originalWidth, 150), marcadorSpare);
-            tiempoSpare += 1 * Time.deltaTime;
+            tiempoSpare += Time.deltaTime;
         }
 
         // The frame table is read as puntuacionBolos[player, frame, ball], and the running totals
@@ -291,7 +291,7 @@ public class InterfazPantalla : MonoBehaviour
             tiempoJugadorCentral = 0.1f;
         }
         if(tiempoJugadorCentral > 0f && tiempoJugadorCentral <= 2){
-            tiempoJugadorCentral += 1 * Time.deltaTime;
+            tiempoJugadorCentral += Time.deltaTime;
         }
         if (tiempoJugadorCentral > 2f && tiempoJugadorCentral < 7)
         {
@@ -305,7 +305,7 @@ public class InterfazPantalla : MonoBehaviour
                 numeroJugadorCentral = 1;
             }
             GUI.Label(new Rect(85, 460, 400, 120), "Jugador " + numeroJugadorCentral, estiloJugadoresCentrales);
-            tiempoJugadorCentral += 1 * Time.deltaTime;
+            tiempoJugadorCentral += Time.deltaTime;
         }
         // After the sequence the change is acknowledged and the timer goes back to idle, so the
         // next change can trigger it again.

@@ -75,7 +75,7 @@ public class MenuPrincipal : MonoBehaviour
         if (tiempoCargando > 0)
         {
             GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoCargando);
-            tiempoCargando += 1 * Time.deltaTime;
+            tiempoCargando += Time.deltaTime;
         }
         if(tiempoCargando > 0.2f){
             Application.LoadLevel("JuegoBolos");

@@ -17,7 +17,7 @@ public class ScriptLogo : MonoBehaviour
 
     void Update()
     {
-        ContadorSaltar += 1 * Time.deltaTime;
+        ContadorSaltar += Time.deltaTime;
         if (ContadorSaltar >= TiempoEstancia)
         {
             if (PlayerPrefs.GetString("NickJugador") == string.Empty)
