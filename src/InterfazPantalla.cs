@@ -257,16 +257,12 @@ public class InterfazPantalla : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), fondoEnEn);
             }
-            string textoJugador1 = "Jugador 1: ";
-            string textoJugador2 = "Jugador 2: ";
-
-            
-            GUI.Label(new Rect(130, 260, 300, 40), textoJugador1 + arbitroControl.puntuacionGlobal[0], estiloLetras);
+            GUI.Label(new Rect(130, 260, 300, 40), "Jugador 1: " + arbitroControl.puntuacionGlobal[0], estiloLetras);
             // numeroJugadores stores the number of players minus one, so 1 means a two-player
             // game.
             if (PlayerPrefs.GetInt("numeroJugadores") == 1)
             {
-                GUI.Label(new Rect(130, 290, 300, 40), textoJugador2 + arbitroControl.puntuacionGlobal[1], estiloLetras);
+                GUI.Label(new Rect(130, 290, 300, 40), "Jugador 2: " + arbitroControl.puntuacionGlobal[1], estiloLetras);
             }
 
             // In a one-player game, or when the scores are tied, the star goes to player 1.

@@ -89,7 +89,7 @@ public class MenuRanking : MonoBehaviour
             textoEstado = "Error";
             yield break;
         }
-        textoEstadisticasDiarias = string.Empty + hs_get.text;
+        textoEstadisticasDiarias = hs_get.text;
         print(textoEstadisticasDiarias);
 
         //Separamos con el simbolo -
@@ -125,7 +125,7 @@ public class MenuRanking : MonoBehaviour
             textoEstado = "Error";
             yield break;
         }
-        textoEstadisticasDiarias = string.Empty + hs_get.text;
+        textoEstadisticasDiarias = hs_get.text;
         // A name that contains '-' shifts every later pair.
         print(textoEstadisticasDiarias);
 
